@@ -70,7 +70,6 @@ namespace RenbeTo
       CRalrm.F_Id = F_ID;
       CRalrm.Mlen = MLEN;
 
-      CRalrm.F_Id = F_ID;
       // The length, type handle and pointer of each ANY buffer are handed over on every call, so
       // the native handler always works on the variables bound in this call.
       CRalrm.TInfoTypLen = TINFO.nLength;
