@@ -96,9 +96,7 @@ namespace RenbeTo
     /// </summary>
     public override bool Prolog(object o)
     {
-      bool result = false;
-      result = CRalrm.Prolog(o);
-      return result;
+      return CRalrm.Prolog(o);
     }
 
     public override void Change(object o)
